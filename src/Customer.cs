@@ -33,6 +33,7 @@ namespace NHibernateStudy {
         /// </summary>
         [DisplayName("公司名称")]
         [Required]
+        [Property]
         public virtual string CompanyName { get; set; }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace NHibernateStudy {
         /// Fetch by a separate select loads the employee only when it is needed, not through a join
         /// with the order query.
         /// </summary>
-        [ManyToOne(Column = "EmployeeID", Fetch = FetchMode.Select)]
+        [ManyToOne(Column = "EmployeeID", Fetch = FetchMode.Select, Insert = false, Update = false)]
         public virtual Employee Employee { get; set; }
 
         public override string ToString() {

@@ -27,7 +27,7 @@ namespace NHibernateStudy {
             // away.
             ISession session = sessionFactory.OpenSession();
 
-            var q = from o in session.Linq<Order>()
+            var q = from o in session.Query<Order>()
                     where o.Employee.ID == 9
                     where o.OrderDate >= new DateTime(1996, 1, 1) && o.OrderDate < new DateTime(1997, 1, 1)
                     select o;
@@ -35,6 +35,7 @@ namespace NHibernateStudy {
             // Freight is nullable, so the total is nullable too; null freight values are skipped
             // in the sum.
             decimal? sum = q.Sum(o => o.Freight);
+            Console.WriteLine(sum);
 
             session.Close();
             sessionFactory.Close();
