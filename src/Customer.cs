@@ -46,7 +46,7 @@ namespace NHibernateStudy {
         /// <summary>
         /// 获取或设置客户联系人职位。
         /// </summary>
-        [DisplayName("联系地址")]
+        [DisplayName("联系人职位")]
         [Property]
         public virtual string ContactTitle { get; set; }
 
