@@ -12,9 +12,9 @@ namespace NHibernateStudy {
         /// filter.
         /// </summary>
         [Property]
-        public virtual System.Nullable<System.DateTime> OrderDate { get; set; }
+        public virtual System.DateTime? OrderDate { get; set; }
         [Property]
-        public virtual System.Nullable<decimal> Freight { get; set; }
+        public virtual decimal? Freight { get; set; }
         [Property]
         public virtual int EmployeeID { get; set; }
         [ManyToOne(Column = "CustomerID")]
