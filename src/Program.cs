@@ -19,7 +19,7 @@ namespace NHibernateStudy {
 
             // Mappings come from two sources: hbm.xml files embedded in the assembly, and mapping
             // XML generated from the mapping attributes on the model classes.
-            configuration.AddAssembly(assembly).AddInputStream(NHibernate.Mapping.Attributes.HbmSerializer.Default.Serialize(assembly));
+            configuration.AddAssembly(assembly).AddInputStream(HbmSerializer.Default.Serialize(assembly));
 
             //建立Session工厂，
             ISessionFactory sessionFactory = configuration.BuildSessionFactory();
@@ -39,7 +39,6 @@ namespace NHibernateStudy {
 
             session.Close();
             sessionFactory.Close();
-            return;
         }
     }
 }
